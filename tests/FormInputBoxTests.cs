@@ -14,7 +14,7 @@ namespace MultiTranslator.Tests
         private FormInputBox Box(string line, string word, string suggestions)
         {
             FormInputBox box = new FormInputBox();
-            box.SetFormInputBox(new Translator(Words, Phrases, ""), "Multi Translator", line, word, suggestions, "DejaVu Sans", 12);
+            box.SetFormInputBox(new Translator(Words, Phrases, ""), "In-process box", line, word, suggestions, "DejaVu Sans", 12);
             return box;
         }
 

@@ -71,7 +71,7 @@ namespace MultiTranslator.Tests
             FormInputBox box = new FormInputBox();
             Assert.Equal("das haus" + NewLine + "by das meer's edge", box.TranslateTextViaScreenScraping("The house" + NewLine + "by the sea's edge", "en|de"));
 
-            box.SetFormInputBox(new Translator(Words, Phrases, "en|de"), "Multi Translator", "A house by the sea", "house", "", "DejaVu Sans", 8);
+            box.SetFormInputBox(new Translator(Words, Phrases, "en|de"), "In-process box", "A house by the sea", "house", "", "DejaVu Sans", 8);
             string suggestion = null;
             DialogResult result = Dialogs.ShowDialog(box, form =>
             {

@@ -37,10 +37,18 @@ namespace MultiTranslator.Tests
             {
                 try
                 {
-                    string window = Run("xdotool", "search --sync --onlyvisible --name \"Multi Translator\"");
-                    Run("xdotool", "type --window " + window + " sommerhaus");
-                    Run("xdotool", "key --window " + window + " Return");
-                    Assert.True(process.WaitForExit(20000));
+                    // The boxes that other tests show in this process have titles of their own.
+                    string window = Run("xdotool", "search --sync --onlyvisible --name \"^Multi Translator$\"");
+                    // Keys that come before the box is ready are lost, so the answer is given again
+                    // until the program ends.
+                    for (int tries = 0; tries < 10 && !process.HasExited; tries++)
+                    {
+                        Run("xdotool", "key --window " + window + " ctrl+a");
+                        Run("xdotool", "type --window " + window + " sommerhaus");
+                        Run("xdotool", "key --window " + window + " Return");
+                        process.WaitForExit(2000);
+                    }
+                    Assert.True(process.HasExited);
                     Assert.Equal("OK: sommerhaus", process.StandardOutput.ReadToEnd().Trim());
                 }
                 finally
