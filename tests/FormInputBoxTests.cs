@@ -95,26 +95,36 @@ namespace MultiTranslator.Tests
             Assert.False(timer.Enabled);
         }
 
-        [Fact]
-        public void AddPhraseOffersTheFirstLineCleanedAndSavesThePair()
+        /// <summary>
+        /// Presses Add phrase in a box for the word in its line, lets answer fill in and confirm the
+        /// add dialog, and returns the message that follows.
+        /// </summary>
+        private string AddPhrase(string line, string word, Action<Form> answer)
         {
             string message = null;
-            Dialogs.ShowDialog(Box(" - Well done!" + NewLine + "You found the summerhouse", "summerhouse", ""),
+            Dialogs.ShowDialog(Box(line, word, ""),
                 form => Find<Button>(form, "buttonAddPhrase").PerformClick(),
-                add =>
-                {
-                    Assert.Equal("Add new phrase", add.Text);
-                    Assert.Equal("Well done", Find<TextBox>(add, "textBoxSource").Text);
-                    Assert.Equal("textBoxTarget", add.ActiveControl.Name);
-                    Find<TextBox>(add, "textBoxTarget").Text = "Gut gemacht";
-                    Find<Button>(add, "buttonOK").PerformClick();
-                },
+                answer,
                 messageBox =>
                 {
                     message = Dialogs.MessageText(messageBox);
                     messageBox.DialogResult = DialogResult.OK;
                 },
                 form => Find<Button>(form, "buttonCancel").PerformClick());
+            return message;
+        }
+
+        [Fact]
+        public void AddPhraseOffersTheFirstLineCleanedAndSavesThePair()
+        {
+            string message = AddPhrase(" - Well done!" + NewLine + "You found the summerhouse", "summerhouse", add =>
+            {
+                Assert.Equal("Add new phrase", add.Text);
+                Assert.Equal("Well done", Find<TextBox>(add, "textBoxSource").Text);
+                Assert.Equal("textBoxTarget", add.ActiveControl.Name);
+                Find<TextBox>(add, "textBoxTarget").Text = "Gut gemacht";
+                Find<Button>(add, "buttonOK").PerformClick();
+            });
 
             Assert.Contains("Well done -> Gut gemacht", message);
             Assert.Equal("gut gemacht", new WordDictionary(Phrases, "phrase")["well done"]);
@@ -127,25 +137,18 @@ namespace MultiTranslator.Tests
         [InlineData("Well done", "toll", "Item not added to dictionary - perhaps already in dictionary?")]
         public void AddPhraseRefusesWithItsMessage(string source, string target, string expected)
         {
-            File.WriteAllText(Phrases, "<translator><phrase><source>well done</source><target>gut gemacht</target></phrase></translator>");
-            string message = null;
-            Dialogs.ShowDialog(Box("Well done!", "done", ""),
-                form => Find<Button>(form, "buttonAddPhrase").PerformClick(),
-                add =>
-                {
-                    Find<TextBox>(add, "textBoxSource").Text = source;
-                    Find<TextBox>(add, "textBoxTarget").Text = target;
-                    Find<Button>(add, "buttonOK").PerformClick();
-                },
-                messageBox =>
-                {
-                    message = Dialogs.MessageText(messageBox);
-                    messageBox.DialogResult = DialogResult.OK;
-                },
-                form => Find<Button>(form, "buttonCancel").PerformClick());
+            string phrases = "<translator><phrase><source>well done</source><target>gut gemacht</target></phrase></translator>";
+            File.WriteAllText(Phrases, phrases);
+
+            string message = AddPhrase("Well done!", "done", add =>
+            {
+                Find<TextBox>(add, "textBoxSource").Text = source;
+                Find<TextBox>(add, "textBoxTarget").Text = target;
+                Find<Button>(add, "buttonOK").PerformClick();
+            });
 
             Assert.Equal(expected, message);
-            Assert.Equal("<translator><phrase><source>well done</source><target>gut gemacht</target></phrase></translator>", File.ReadAllText(Phrases));
+            Assert.Equal(phrases, File.ReadAllText(Phrases));
         }
 
         [Fact]
