@@ -126,56 +126,58 @@ namespace MultiTranslator
         /// </summary>
         private void buttonAddPhrase_Click(object sender, EventArgs e)
         {
-            FormAddNewDictionaryItem addForm = new FormAddNewDictionaryItem();
-            string source = label1.Text;
-            if (source.Contains(Environment.NewLine))
+            using (FormAddNewDictionaryItem addForm = new FormAddNewDictionaryItem())
             {
-                source = label1.Text.Substring(0, label1.Text.IndexOf(Environment.NewLine));
-            }
-
-            while (source.StartsWith(" ") || source.StartsWith("-"))
-            {
-                source = source.Remove(0, 1);
-            }
-
-            while (source.EndsWith(".") || source.EndsWith("!") || source.EndsWith("?"))
-            {
-                source = source.Remove(source.Length - 1, 1);
-            }
-
-            if (addForm.ShowAddDialog("Add new phrase", "Source phrase", "Target phrase", source, "") == DialogResult.OK)
-            {
-                string s = addForm.SourceText, t = addForm.TargetText;
-
-                // Blank entries are refused. A leading space in the source requires one in the
-                // target, and the same holds for a trailing space.
-                if (s.Trim().Length == 0 || t.Trim().Length == 0)
+                string source = label1.Text;
+                if (source.Contains(Environment.NewLine))
                 {
-                    MessageBox.Show("Source/target cannot be empty");
-                    return;
+                    source = label1.Text.Substring(0, label1.Text.IndexOf(Environment.NewLine));
                 }
 
-                if (s.StartsWith(" ") && !t.StartsWith(" "))
+                while (source.StartsWith(" ") || source.StartsWith("-"))
                 {
-                    MessageBox.Show("Either both source and target starts with space or neither");
-                    return;
+                    source = source.Remove(0, 1);
                 }
 
-                if (s.EndsWith(" ") && !t.EndsWith(" "))
+                while (source.EndsWith(".") || source.EndsWith("!") || source.EndsWith("?"))
                 {
-                    MessageBox.Show("Either both source and target ends with space or neither");
-                    return;
+                    source = source.Remove(source.Length - 1, 1);
                 }
 
-                // Word lists are saved only after a successful add.
-                if (_translator.AddToPhrases(s, t))
+                if (addForm.ShowAddDialog("Add new phrase", "Source phrase", "Target phrase", source, "") == DialogResult.OK)
                 {
-                    MessageBox.Show("New item added to dictionary: " + Environment.NewLine + Environment.NewLine + s + " -> " + t);
-                    _translator.SaveWordlists();
-                }
-                else
-                {
-                    MessageBox.Show("Item not added to dictionary - perhaps already in dictionary?");
+                    string s = addForm.SourceText, t = addForm.TargetText;
+
+                    // Blank entries are refused. A leading space in the source requires one in the
+                    // target, and the same holds for a trailing space.
+                    if (s.Trim().Length == 0 || t.Trim().Length == 0)
+                    {
+                        MessageBox.Show("Source/target cannot be empty");
+                        return;
+                    }
+
+                    if (s.StartsWith(" ") && !t.StartsWith(" "))
+                    {
+                        MessageBox.Show("Either both source and target starts with space or neither");
+                        return;
+                    }
+
+                    if (s.EndsWith(" ") && !t.EndsWith(" "))
+                    {
+                        MessageBox.Show("Either both source and target ends with space or neither");
+                        return;
+                    }
+
+                    // Word lists are saved only after a successful add.
+                    if (_translator.AddToPhrases(s, t))
+                    {
+                        MessageBox.Show("New item added to dictionary: " + Environment.NewLine + Environment.NewLine + s + " -> " + t);
+                        _translator.SaveWordlists();
+                    }
+                    else
+                    {
+                        MessageBox.Show("Item not added to dictionary - perhaps already in dictionary?");
+                    }
                 }
             }
         }
@@ -257,9 +259,12 @@ namespace MultiTranslator
             input = input.Replace("'", "&apos;");
 
             var webRequest = WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + HttpUtility.UrlEncode(input) + "&langpair=" + languagePair);
-            var response = webRequest.GetResponse();
-            var stream = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-            var translation = stream.ReadToEnd();
+            string translation;
+            using (var response = webRequest.GetResponse())
+            using (var stream = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                translation = stream.ReadToEnd();
+            }
             var translationKey = "{\"translatedText\":";
 
             if (translation.Contains(translationKey))
@@ -318,9 +323,7 @@ namespace MultiTranslator
             string url = String.Format("http://www.google.com/translate_t?hl=en&ie=UTF8&text={0}&langpair={1}",
                                        HttpUtility.UrlEncode(input), languagePair);
             WebClient wc = new WebClient();
-            // Encoding.Default is the system ANSI code page, so decoding depends on the machine's
-            // settings.
-            Encoding encoding = Encoding.Default;
+            Encoding encoding = Encoding.UTF8;
             wc.Encoding = encoding;
             string result = wc.DownloadString(url);
             // A match at index 0 is treated like -1.

@@ -20,8 +20,7 @@ namespace MultiTranslator
             }
 
             Translator translator = new Translator(Path.Combine(Application.StartupPath, "words.xml"), Path.Combine(Application.StartupPath, "phrases.xml"), args.Length > 2 ? args[2] : "");
-            // Disposed, and with it the Add phrase dialog that it owns: under Mono a form left to
-            // the finalizer crashes the program as it ends.
+            // Disposed: under Mono a form left to the finalizer crashes the program as it ends.
             using (FormInputBox formInputBox = new FormInputBox())
             {
                 formInputBox.SetFormInputBox(translator, "Multi Translator", args[0], args[1], "", "Microsoft Sans Serif", 8);

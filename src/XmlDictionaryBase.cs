@@ -23,7 +23,7 @@ namespace MultiTranslator
 
         /// <summary>
         /// A missing file starts an empty root so appends always have a DocumentElement. A load
-        /// error is only shown to the user; construction still completes.
+        /// error is shown to the user and starts the same empty root.
         /// </summary>
         protected XmlDictionaryBase(string fileName, string tagName)
         {
@@ -44,6 +44,7 @@ namespace MultiTranslator
             catch (Exception exception) 
             {
                 MessageBox.Show("Unable to read the file " + fileName + "/.dat" + Environment.NewLine + Environment.NewLine + exception.Message, "Multi Translator - Error");
+                xmlDictionary.LoadXml("<translator></translator>");
             }
         }
 

@@ -70,6 +70,8 @@ namespace MultiTranslator.Tests
             StartServer("--scrape-only");
             FormInputBox box = new FormInputBox();
             Assert.Equal("das haus" + NewLine + "by das meer's edge", box.TranslateTextViaScreenScraping("The house" + NewLine + "by the sea's edge", "en|de"));
+            // The page is UTF-8, whatever the machine's code page (the tests run under LC_ALL=C).
+            Assert.Equal("caf\u00e9", box.TranslateTextViaScreenScraping("caf\u00e9", "en|de"));
 
             box.SetFormInputBox(new Translator(Words, Phrases, "en|de"), "In-process box", "A house by the sea", "house", "", "DejaVu Sans", 8);
             string suggestion = null;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MultiTranslator.Tests
@@ -24,6 +25,30 @@ namespace MultiTranslator.Tests
             Assert.Equal(1, words.Count);
             Assert.Equal("meer", words["sea"]);
             Assert.False(words.ContainsKey("half"));
+        }
+
+        [Fact]
+        public void AnUnreadableFileIsReportedAndLoadsAsAnEmptyList()
+        {
+            File.WriteAllText(_fileName, "<translator><word><source>sea</source>");
+            WordDictionary words = null;
+            string message = null;
+
+            Dialogs.ShowDialog(new Form(),
+                host =>
+                {
+                    words = new WordDictionary(_fileName, "word");
+                    host.DialogResult = DialogResult.OK;
+                },
+                messageBox =>
+                {
+                    message = Dialogs.MessageText(messageBox);
+                    messageBox.DialogResult = DialogResult.OK;
+                });
+
+            Assert.StartsWith("Unable to read the file " + _fileName, message);
+            Assert.Equal(0, words.Count);
+            Assert.True(words.Add("sea", "meer"));
         }
 
         [Fact]
