@@ -271,9 +271,7 @@ namespace MultiTranslator
             {
                 var start = translation.IndexOf(translationKey) + translationKey.Length + 1;
                 var end = translation.IndexOf("\"}", start);
-                var tempTranslated = translation.Substring(start,end-start);
-
-                var translated = tempTranslated.Replace("\\u003c", "<");
+                var translated = translation.Substring(start, end - start).Replace("\\u003c", "<");
                 translated = translated.Replace("\\u003e", ">");
                 translated = translated.Replace("\\u0026#39;", "'");
                 translated = translated.Replace("\\u0026amp;",   "&");
@@ -323,8 +321,7 @@ namespace MultiTranslator
             string url = String.Format("http://www.google.com/translate_t?hl=en&ie=UTF8&text={0}&langpair={1}",
                                        HttpUtility.UrlEncode(input), languagePair);
             WebClient wc = new WebClient();
-            Encoding encoding = Encoding.UTF8;
-            wc.Encoding = encoding;
+            wc.Encoding = Encoding.UTF8;
             string result = wc.DownloadString(url);
             // A match at index 0 is treated like -1.
             int beginning = result.IndexOf("<div id=result_box");
