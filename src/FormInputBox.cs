@@ -295,22 +295,22 @@ namespace MultiTranslator
         /// bracket. Example: &lt;p style="x"&gt;Hi gives psIndex 0 and bracket 12, so Remove(2, 10)
         /// leaves &lt;p&gt;Hi. A tag with no closing bracket ends the loop instead of repeating.
         /// </summary>
-        private static string RemovePStyleParameters(string test)
+        private static string RemovePStyleParameters(string text)
         {
             const string ps = "<p style";
 
-            while (test.Contains(ps))
+            while (text.Contains(ps))
             {
-                var psIndex = test.IndexOf(ps);
-                var closeBracket = test.IndexOf(">", psIndex + ps.Length);
+                var psIndex = text.IndexOf(ps);
+                var closeBracket = text.IndexOf(">", psIndex + ps.Length);
                 if (closeBracket == -1)
                 {
-                    return test;
+                    return text;
                 }
-                test = test.Remove(psIndex + 2, closeBracket - psIndex - 2);
+                text = text.Remove(psIndex + 2, closeBracket - psIndex - 2);
             }
 
-            return test;
+            return text;
         }
 
         public string TranslateTextViaScreenScraping(string input, string languagePair)
